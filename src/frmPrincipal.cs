@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -261,7 +262,7 @@ namespace HD1CManager
                     // DownloadString blocks the UI thread until the whole file has arrived, and
                     // parsing follows on the same thread. The form does not respond until both
                     // finish.
-                    ul = JsonConvert.DeserializeObject<UserList>(wc.DownloadString("https://www.radioid.net/static/users.json"));
+                    ul = JsonConvert.DeserializeObject<UserList>(wc.DownloadString(ConfigurationManager.AppSettings["UsersUrl"]));
                     tsEstado.Text = "DOWNLOAD COMPLETED - SELECT COUNTRY AND RADIOS";
                     // The selection and export controls are enabled only after a successful
                     // download and parse. On any exception the catch below leaves them as they

@@ -173,7 +173,8 @@ namespace HD1CManager
             "TYT MD-380 / MD-2017 / MD-9600",
             "Baofeng DM-1701",
             "Baofeng DM-860 (BF-1801)",
-            "BTECH DMR-6X2"});
+            "BTECH DMR-6X2",
+            "Motorola DGP-6150+"});
             this.chkListRadios.Location = new System.Drawing.Point(7, 20);
             this.chkListRadios.Name = "chkListRadios";
             this.chkListRadios.Size = new System.Drawing.Size(237, 184);

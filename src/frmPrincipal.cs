@@ -958,6 +958,8 @@ namespace HD1CManager
             {
                 foreach (User Paises in ul.users)
                 {
+                    // strLinea is built by appending, so each row starts from an empty string.
+                    strLinea = "";
                     strLinea = strLinea + Paises.callsign + " ";
                     strLinea = strLinea + Paises.fname + ",";
                     strLinea = strLinea + Paises.radio_id;
@@ -1463,12 +1465,12 @@ namespace HD1CManager
             {
                 if (chkBoxPaises.GetItemChecked(i))
                 {
-                    // This count uses the same exact match as the exports but does not add the
-                    // "Columbia" records that the exports append for Colombia. A file can
-                    // therefore hold more rows than the label shows.
+                    // This count uses the same exact match as the exports and, like them, adds the
+                    // "Columbia" records to Colombia, so the label matches the rows of a file.
                     IEnumerable<User> PaisesE =
                     from Paises in ul.users
                     where Paises.country.Equals(chkBoxPaises.Items[i].ToString())
+                    || (chkBoxPaises.Items[i].ToString() == "Colombia" && Paises.country.Equals("Columbia"))
                     select Paises;
 
                     cantidad = cantidad + PaisesE.Count();
@@ -1479,7 +1481,7 @@ namespace HD1CManager
 
         /// <summary>
         /// Recounts the records for the checked countries with the same exact match the exports
-        /// use, without the "Columbia" records.
+        /// use, with the "Columbia" records counted for Colombia.
         /// </summary>
         private void Recalcular_Cantidad()
         {
@@ -1491,6 +1493,7 @@ namespace HD1CManager
                     IEnumerable<User> PaisesE =
                     from Paises in ul.users
                     where Paises.country.Equals(chkBoxPaises.Items[i].ToString())
+                    || (chkBoxPaises.Items[i].ToString() == "Colombia" && Paises.country.Equals("Columbia"))
                     select Paises;
 
                     cantidad = cantidad + PaisesE.Count();

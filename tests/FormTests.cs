@@ -22,6 +22,8 @@ namespace HD1CManager.Tests
         static readonly int[] TodosLosIds = { 3100001, 7320001, 2140001, 7320002, 2620001, 7320003, 3100002, 3340001, 7320004, 2140002, 2350001, 7320005 };
         // Colombia records, then Columbia records.
         static readonly int[] IdsColombia = { 7320001, 7320003, 7320005, 7320002, 7320004 };
+        // The controls that a download enables.
+        static readonly string[] Seleccion = { "chkBoxPaises", "chkListRadios", "chkTodos", "chkAllRadios", "btnGrabar" };
 
         Process stub;
         frmPrincipal form;
@@ -142,7 +144,7 @@ namespace HD1CManager.Tests
             Assert.That(paises.Items[0], Is.EqualTo("Afghanistan"));
             Assert.That(paises.Items[paises.Items.Count - 1], Is.EqualTo("Zimbabwe"));
             Assert.That(Control<TextBox>("txtLocationCSV").Text, Is.EqualTo(Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
-            foreach (string name in new[] { "chkBoxPaises", "chkListRadios", "chkTodos", "chkAllRadios", "btnGrabar" })
+            foreach (string name in Seleccion)
                 Assert.That(form.Controls.Find(name, true).Single().Enabled, Is.False, name);
         }
 
@@ -153,7 +155,7 @@ namespace HD1CManager.Tests
 
             Assert.That(Control<Label>("lblCantidad").Text, Is.EqualTo(TodosLosIds.Length.ToString()));
             Assert.That(Estado(), Is.EqualTo("DOWNLOAD COMPLETED - SELECT COUNTRY AND RADIOS"));
-            foreach (string name in new[] { "chkBoxPaises", "chkListRadios", "chkTodos", "chkAllRadios", "btnGrabar" })
+            foreach (string name in Seleccion)
                 Assert.That(form.Controls.Find(name, true).Single().Enabled, Is.True, name);
             Assert.That(Control<Button>("btnImportWeb").Enabled, Is.False);
         }

@@ -102,16 +102,18 @@ namespace HD1CManager.Tests
             }
         }
 
-        // Exports into a sub-folder that does not exist yet.
+        // A sub-folder that does not exist before the export.
+        string Salida => Path.Combine(carpeta, "new", "sub");
+
         void Exportar()
         {
-            Control<TextBox>("txtLocationCSV").Text = Path.Combine(carpeta, "new", "sub");
+            Control<TextBox>("txtLocationCSV").Text = Salida;
             Click("btnGrabar");
         }
 
         string[] Leer(string archivo)
         {
-            return File.ReadAllLines(Path.Combine(carpeta, "new", "sub", archivo));
+            return File.ReadAllLines(Path.Combine(Salida, archivo));
         }
 
         // Runs the action and answers the modal box that it opens from a timer.
@@ -131,6 +133,12 @@ namespace HD1CManager.Tests
             return dialogo;
         }
 
+        void AssertSeleccion(bool habilitada)
+        {
+            foreach (string name in Seleccion)
+                Assert.That(form.Controls.Find(name, true).Single().Enabled, Is.EqualTo(habilitada), name);
+        }
+
         // The rows after the header hold these radio IDs, in this order.
         static void AssertIds(string[] lineas, int[] ids)
         {
@@ -144,8 +152,7 @@ namespace HD1CManager.Tests
             Assert.That(paises.Items[0], Is.EqualTo("Afghanistan"));
             Assert.That(paises.Items[paises.Items.Count - 1], Is.EqualTo("Zimbabwe"));
             Assert.That(Control<TextBox>("txtLocationCSV").Text, Is.EqualTo(Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
-            foreach (string name in Seleccion)
-                Assert.That(form.Controls.Find(name, true).Single().Enabled, Is.False, name);
+            AssertSeleccion(false);
         }
 
         [Test]
@@ -155,8 +162,7 @@ namespace HD1CManager.Tests
 
             Assert.That(Control<Label>("lblCantidad").Text, Is.EqualTo(TodosLosIds.Length.ToString()));
             Assert.That(Estado(), Is.EqualTo("DOWNLOAD COMPLETED - SELECT COUNTRY AND RADIOS"));
-            foreach (string name in Seleccion)
-                Assert.That(form.Controls.Find(name, true).Single().Enabled, Is.True, name);
+            AssertSeleccion(true);
             Assert.That(Control<Button>("btnImportWeb").Enabled, Is.False);
         }
 
@@ -169,9 +175,7 @@ namespace HD1CManager.Tests
                 Form caja = ConDialogo(() => Click("btnImportWeb"), f => f.Close());
                 string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(caja);
                 Assert.That(texto, Does.Contain("refused").IgnoreCase);
-                Assert.That(Control<CheckedListBox>("chkBoxPaises").Enabled, Is.False);
-                Assert.That(Control<CheckBox>("chkTodos").Enabled, Is.False);
-                Assert.That(Control<Button>("btnGrabar").Enabled, Is.False);
+                AssertSeleccion(false);
                 Assert.That(Control<Button>("btnImportWeb").Enabled, Is.True);
             }
             finally
@@ -271,7 +275,7 @@ namespace HD1CManager.Tests
 
             Exportar();
 
-            string[] archivos = Directory.GetFiles(Path.Combine(carpeta, "new", "sub")).Select(Path.GetFileName).ToArray();
+            string[] archivos = Directory.GetFiles(Salida).Select(Path.GetFileName).ToArray();
             Assert.That(archivos, Has.Length.EqualTo(9));
             Assert.That(archivos, Has.None.Contains("Motorola"));
             foreach (string archivo in archivos)

@@ -296,10 +296,10 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
             // Encoding.UTF8 makes the writer emit a UTF-8 byte order mark before the header line.
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -404,7 +404,8 @@ namespace HD1CManager
             }
 
             // Closing the writer flushes its buffered text into the stream. Without it the end of
-            // the file would not be written.
+            // the file would not be written. The using declarations above also close both when a
+            // row throws.
             writer.Close();
             fileStream.Close();
 
@@ -422,9 +423,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -523,9 +524,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -634,9 +635,9 @@ namespace HD1CManager
             if(!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -739,9 +740,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -843,9 +844,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -941,9 +942,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -1039,9 +1040,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -1156,9 +1157,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 
@@ -1257,9 +1258,9 @@ namespace HD1CManager
             if (!fileInfo.Directory.Exists)
                 fileInfo.Directory.Create();
 
-            FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(strRutaCompleta, FileMode.Create, FileAccess.Write);
 
-            StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
+            using StreamWriter writer = new StreamWriter(fileStream, Encoding.UTF8);
 
             string strLinea = "";
 

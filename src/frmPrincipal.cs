@@ -277,7 +277,7 @@ namespace HD1CManager
                     lblCantidad.Text = ul.users.Count.ToString();
                 }
             }
-            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
         }
 
         /// <summary>
@@ -1536,8 +1536,8 @@ namespace HD1CManager
 
             // The dialog result is not read. The box takes SelectedPath whenever it is non-empty,
             // which includes a Cancel after a folder was picked earlier.
-            if (CSVFolder.SelectedPath.ToString() != "")
-                txtLocationCSV.Text = CSVFolder.SelectedPath.ToString();
+            if (CSVFolder.SelectedPath != "")
+                txtLocationCSV.Text = CSVFolder.SelectedPath;
         }
     }
 }

@@ -433,7 +433,6 @@ namespace HD1CManager
             // trailing comma, for example "id,callsign,first surname,,city,state,country".
             writer.WriteLine("Radio ID,CallSign,Name,Nickname,City,State,Country");
 
-            int contador = 1;
             tsEstado.Text = "GENERATING RETEVIS FILE";
 
             if (chkTodos.Checked)
@@ -449,7 +448,6 @@ namespace HD1CManager
                     strLinea = strLinea + Paises.country;
 
                     writer.WriteLine(strLinea);
-                    contador++;
                 }
             }
             else
@@ -481,7 +479,6 @@ namespace HD1CManager
                             strLinea = strLinea + Paises.country;
 
                             writer.WriteLine(strLinea);
-                            contador++;
                         }
                         if (encontrado == 1)
                         {
@@ -501,7 +498,6 @@ namespace HD1CManager
                                 strLinea = strLinea + Paises.country;
 
                                 writer.WriteLine(strLinea);
-                                contador++;
                             }
                             encontrado = 0;
                             strEspecial = "";
@@ -535,7 +531,6 @@ namespace HD1CManager
             // surname,1,0,callsign,city,state,country,1".
             writer.WriteLine("Id,Name,Call Type,Call Alert,Call Sign,City,Province,Country,Remarks");
 
-            int contador = 1;
             tsEstado.Text = "GENERATING RETEVIS RT52 FILE";
 
             if (chkTodos.Checked)
@@ -553,7 +548,6 @@ namespace HD1CManager
                     strLinea = strLinea + "1";
 
                     writer.WriteLine(strLinea);
-                    contador++;
                 }
             }
             else
@@ -587,7 +581,6 @@ namespace HD1CManager
                             strLinea = strLinea + "1";
 
                             writer.WriteLine(strLinea);
-                            contador++;
                         }
                         if (encontrado == 1)
                         {
@@ -609,7 +602,6 @@ namespace HD1CManager
                                 strLinea = strLinea + "1";
 
                                 writer.WriteLine(strLinea);
-                                contador++;
                             }
                             encontrado = 0;
                             strEspecial = "";
@@ -645,7 +637,6 @@ namespace HD1CManager
             // after an empty NickName: "id,callsign,first surname,,city,state,country,<br/>".
             writer.WriteLine("Radio ID,Callsign,Name,NickName,City,State,Country,Remarks<br/>");
 
-            int contador = 1;
             tsEstado.Text = "GENERATING FILE GD-77";
 
             if (chkTodos.Checked)
@@ -661,7 +652,6 @@ namespace HD1CManager
                     strLinea = strLinea + Paises.country + ",";
 
                     writer.WriteLine(strLinea + "<br/>");
-                    contador++;
                 }
             }
             else
@@ -693,7 +683,6 @@ namespace HD1CManager
                             strLinea = strLinea + Paises.country + ",";
 
                             writer.WriteLine(strLinea + "<br/>");
-                            contador++;
                         }
                         if (encontrado == 1)
                         {
@@ -713,7 +702,6 @@ namespace HD1CManager
                                 strLinea = strLinea + Paises.country + ",";
 
                                 writer.WriteLine(strLinea + "<br/>");
-                                contador++;
                             }
                             encontrado = 0;
                             strEspecial = "";
@@ -751,7 +739,6 @@ namespace HD1CManager
             // header both come to 13 columns.
             writer.WriteLine("Radio ID,Callsign,Name,NickName,City,State,Country,,,,,,");
 
-            int contador = 1;
             tsEstado.Text = "GENERATING TYT FILE";
 
             if (chkTodos.Checked)
@@ -767,7 +754,6 @@ namespace HD1CManager
                     strLinea = strLinea + Paises.country + ",";
 
                     writer.WriteLine(strLinea + ",,,,,");
-                    contador++;
                 }
             }
             else
@@ -799,7 +785,6 @@ namespace HD1CManager
                             strLinea = strLinea + Paises.country + ",";
 
                             writer.WriteLine(strLinea + ",,,,,");
-                            contador++;
                         }
                         if (encontrado == 1)
                         {
@@ -820,7 +805,6 @@ namespace HD1CManager
                                 strLinea = strLinea + Paises.country + ",";
 
                                 writer.WriteLine(strLinea + ",,,,,");
-                                contador++;
                             }
                             encontrado = 0;
                             strEspecial = "";
@@ -1051,7 +1035,6 @@ namespace HD1CManager
             // "id,callsign,first surname,,city,state,country,DMR".
             writer.WriteLine("Radio ID,Callsign,Name,NickName,City,State,Country,;");
 
-            int contador = 1;
             tsEstado.Text = "GENERATING FILE BAOFENG DM-1701";
 
             if (chkTodos.Checked)
@@ -1067,7 +1050,6 @@ namespace HD1CManager
                     strLinea = strLinea + Paises.country + ",";
 
                     writer.WriteLine(strLinea + "DMR");
-                    contador++;
                 }
             }
             else
@@ -1099,7 +1081,6 @@ namespace HD1CManager
                             strLinea = strLinea + Paises.country + ",";
 
                             writer.WriteLine(strLinea + "DMR");
-                            contador++;
                         }
 
                         if (encontrado == 1)
@@ -1120,7 +1101,6 @@ namespace HD1CManager
                                 strLinea = strLinea + Paises.country + ",";
 
                                 writer.WriteLine(strLinea + "DMR");
-                                contador++;
                             }
                             encontrado = 0;
                             strEspecial = "";

@@ -1490,21 +1490,13 @@ namespace HD1CManager
         /// </summary>
         private void chkTodos_CheckedChanged_1(object sender, EventArgs e)
         {
-            int total = 0;
             if (chkTodos.Checked)
             {
-                IEnumerable<User> PaisesT =
-                from Paises in ul.users
-                select Paises;
-
-                total = PaisesT.Count();
-
                 chkBoxPaises.Enabled = false;
-                lblTotSelected.Text = total.ToString();
+                lblTotSelected.Text = ul.users.Count.ToString();
             }
             else
             {
-                total = 0;
                 chkBoxPaises.Enabled = true;
                 Recalcular_Cantidad();
             }

@@ -1441,23 +1441,7 @@ namespace HD1CManager
         /// </summary>
         private void chkBoxPaises_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int cantidad = 0;
-            for (int i = 0; i < chkBoxPaises.Items.Count; i++)
-            {
-                if (chkBoxPaises.GetItemChecked(i))
-                {
-                    // This count uses the same exact match as the exports and, like them, adds the
-                    // "Columbia" records to Colombia, so the label matches the rows of a file.
-                    IEnumerable<User> PaisesE =
-                    from Paises in ul.users
-                    where Paises.country.Equals(chkBoxPaises.Items[i].ToString())
-                    || (chkBoxPaises.Items[i].ToString() == "Colombia" && Paises.country.Equals("Columbia"))
-                    select Paises;
-
-                    cantidad = cantidad + PaisesE.Count();
-                }
-            }
-            lblTotSelected.Text = cantidad.ToString();
+            Recalcular_Cantidad();
         }
 
         /// <summary>
